@@ -1,4 +1,5 @@
 /*
+ * Declares the calculator-decorator interface, whose Register attribute names the invoker below.
  * Lets managed code call decorate on a Java object implementing the calculator-decorator
  * interface, and lets Java call a managed implementation's Decorate. Validate checks that the
  * handle's object implements the decorator interface before it is wrapped, and the constructor
@@ -13,6 +14,14 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace AndroidX.Window.Layout {
+	// Metadata.xml XPath interface reference: path="/api/package[@name='androidx.window.layout']/interface[@name='WindowMetricsCalculatorDecorator']"
+	[global::Android.Runtime.Register ("androidx/window/layout/WindowMetricsCalculatorDecorator", "", "AndroidX.Window.Layout.IWindowMetricsCalculatorDecoratorInvoker")]
+	public interface IWindowMetricsCalculatorDecorator : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
+		// Metadata.xml XPath method reference: path="/api/package[@name='androidx.window.layout']/interface[@name='WindowMetricsCalculatorDecorator']/method[@name='decorate' and count(parameter)=1 and parameter[1][@type='androidx.window.layout.WindowMetricsCalculator']]"
+		[Register ("decorate", "(Landroidx/window/layout/WindowMetricsCalculator;)Landroidx/window/layout/WindowMetricsCalculator;", "GetDecorate_Landroidx_window_layout_WindowMetricsCalculator_Handler:AndroidX.Window.Layout.IWindowMetricsCalculatorDecoratorInvoker, Xamarin.AndroidX.Window")]
+		global::AndroidX.Window.Layout.IWindowMetricsCalculator? Decorate (global::AndroidX.Window.Layout.IWindowMetricsCalculator? calculator);
+	}
+
 	// Metadata.xml XPath interface reference: path="/api/package[@name='androidx.window.layout']/interface[@name='WindowMetricsCalculatorDecorator']"
 	[global::Android.Runtime.Register ("androidx/window/layout/WindowMetricsCalculatorDecorator", DoNotGenerateAcw=true)]
 	internal class IWindowMetricsCalculatorDecoratorInvoker : global::Java.Lang.Object, global::AndroidX.Window.Layout.IWindowMetricsCalculatorDecorator {

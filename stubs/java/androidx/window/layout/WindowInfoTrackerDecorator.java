@@ -1,0 +1,6 @@
+// Stand-in for androidx.window.layout.WindowInfoTrackerDecorator.
+package androidx.window.layout;
+
+public interface WindowInfoTrackerDecorator {
+	WindowInfoTracker decorate (WindowInfoTracker tracker);
+}
