@@ -6,6 +6,7 @@
  * Java.Lang.Throwable whose message is Java's toString of it: its class and message.
  */
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,6 +74,7 @@ namespace Android.Runtime {
 
 	public static unsafe class JNIEnv {
 		static readonly IntPtr vm = StartJvm ();
+		static readonly ConcurrentDictionary<string, IntPtr> classes = new ();
 		static readonly IntPtr object_class = FindClass ("java/lang/Object");
 		[ThreadStatic] static IntPtr env;
 
@@ -142,17 +144,16 @@ namespace Android.Runtime {
 		}
 
 		/// <summary>
-		/// Returns a global reference to the class.
+		/// Returns a global reference to the class, made once for each name.
 		/// </summary>
-		public static IntPtr FindClass (string name)
-		{
-			fixed (byte* n = Utf8 (name)) {
+		public static IntPtr FindClass (string name) => classes.GetOrAdd (name, key => {
+			fixed (byte* n = Utf8 (key)) {
 				var local = Check (((delegate* unmanaged<IntPtr, byte*, IntPtr>) Fn (6)) (Env, n));
 				var global = NewGlobalRef (local);
 				DeleteLocalRef (local);
 				return global;
 			}
-		}
+		});
 
 		internal static void ThrowNew (string className, string message)
 		{

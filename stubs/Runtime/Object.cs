@@ -177,10 +177,11 @@ namespace Android.Runtime {
 			var cls = JNIEnv.FindClass ("java/util/List");
 			var list = new List<T> ();
 			int size = JNIEnv.CallIntMethod (handle, JNIEnv.GetMethodID (cls, "size", "()I"), null);
+			var get = JNIEnv.GetMethodID (cls, "get", "(I)Ljava/lang/Object;");
 			var args = stackalloc JValue [1];
 			for (int i = 0; i < size; i++) {
 				args [0] = new JValue (i);
-				list.Add (global::Java.Lang.Object.GetObject<T> (JNIEnv.CallObjectMethod (handle, JNIEnv.GetMethodID (cls, "get", "(I)Ljava/lang/Object;"), args), JniHandleOwnership.TransferLocalRef)!);
+				list.Add (global::Java.Lang.Object.GetObject<T> (JNIEnv.CallObjectMethod (handle, get, args), JniHandleOwnership.TransferLocalRef)!);
 			}
 			if (transfer == JniHandleOwnership.TransferLocalRef)
 				JNIEnv.DeleteLocalRef (handle);
