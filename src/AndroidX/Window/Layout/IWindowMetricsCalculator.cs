@@ -34,11 +34,11 @@ namespace AndroidX.Window.Layout {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='androidx.window.layout']/interface[@name='WindowMetricsCalculator']/method[@name='computeCurrentWindowMetrics' and count(parameter)=1 and parameter[1][@type='android.app.Activity']]"
 		[Register ("computeCurrentWindowMetrics", "(Landroid/app/Activity;)Landroidx/window/layout/WindowMetrics;", "GetComputeCurrentWindowMetrics_Landroid_app_Activity_Handler:AndroidX.Window.Layout.IWindowMetricsCalculatorInvoker, Xamarin.AndroidX.Window")]
-		AndroidX.Window.Layout.WindowMetrics ComputeCurrentWindowMetrics (global::Android.App.Activity p0);
+		global::AndroidX.Window.Layout.WindowMetrics ComputeCurrentWindowMetrics (global::Android.App.Activity activity);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='androidx.window.layout']/interface[@name='WindowMetricsCalculator']/method[@name='computeMaximumWindowMetrics' and count(parameter)=1 and parameter[1][@type='android.app.Activity']]"
 		[Register ("computeMaximumWindowMetrics", "(Landroid/app/Activity;)Landroidx/window/layout/WindowMetrics;", "GetComputeMaximumWindowMetrics_Landroid_app_Activity_Handler:AndroidX.Window.Layout.IWindowMetricsCalculatorInvoker, Xamarin.AndroidX.Window")]
-		AndroidX.Window.Layout.WindowMetrics ComputeMaximumWindowMetrics (global::Android.App.Activity p0);
+		global::AndroidX.Window.Layout.WindowMetrics ComputeMaximumWindowMetrics (global::Android.App.Activity activity);
 		
 		/// <summary>
 		/// Calls the Java static getOrCreate on every read, so no calculator is cached on the
@@ -262,12 +262,12 @@ namespace AndroidX.Window.Layout {
 		/// it against class_ref.
 		/// </summary>
 		IntPtr id_computeCurrentWindowMetrics_Landroid_app_Activity_;
-		public unsafe global::AndroidX.Window.Layout.WindowMetrics ComputeCurrentWindowMetrics (global::Android.App.Activity p0)
+		public unsafe global::AndroidX.Window.Layout.WindowMetrics ComputeCurrentWindowMetrics (global::Android.App.Activity activity)
 		{
 			if (id_computeCurrentWindowMetrics_Landroid_app_Activity_ == IntPtr.Zero)
 				id_computeCurrentWindowMetrics_Landroid_app_Activity_ = JNIEnv.GetMethodID (class_ref, "computeCurrentWindowMetrics", "(Landroid/app/Activity;)Landroidx/window/layout/WindowMetrics;");
 			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (p0);
+			__args [0] = new JValue (activity);
 			// CallObjectMethod dispatches on the wrapped object. The returned local reference is
 			// transferred to the WindowMetrics wrapper, and the ! assumes it is not null.
 			return global::Java.Lang.Object.GetObject<global::AndroidX.Window.Layout.WindowMetrics> (JNIEnv.CallObjectMethod (Handle, id_computeCurrentWindowMetrics_Landroid_app_Activity_, __args), JniHandleOwnership.TransferLocalRef)!;
@@ -303,12 +303,12 @@ namespace AndroidX.Window.Layout {
 		/// reused.
 		/// </summary>
 		IntPtr id_computeMaximumWindowMetrics_Landroid_app_Activity_;
-		public unsafe global::AndroidX.Window.Layout.WindowMetrics ComputeMaximumWindowMetrics (global::Android.App.Activity p0)
+		public unsafe global::AndroidX.Window.Layout.WindowMetrics ComputeMaximumWindowMetrics (global::Android.App.Activity activity)
 		{
 			if (id_computeMaximumWindowMetrics_Landroid_app_Activity_ == IntPtr.Zero)
 				id_computeMaximumWindowMetrics_Landroid_app_Activity_ = JNIEnv.GetMethodID (class_ref, "computeMaximumWindowMetrics", "(Landroid/app/Activity;)Landroidx/window/layout/WindowMetrics;");
 			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (p0);
+			__args [0] = new JValue (activity);
 			// Calls the Java method with the activity handle from the stack argument slot and
 			// takes ownership of the returned local reference.
 			return global::Java.Lang.Object.GetObject<global::AndroidX.Window.Layout.WindowMetrics> (JNIEnv.CallObjectMethod (Handle, id_computeMaximumWindowMetrics_Landroid_app_Activity_, __args), JniHandleOwnership.TransferLocalRef)!;
